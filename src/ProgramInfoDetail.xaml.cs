@@ -14,11 +14,9 @@ using LangStrResource;
 using Microsoft.Win32;
 using Nova.Base.SplashToWPF;
 using Nova.SampleFrameWork.UI.Wpf.Class;
-using Nova.SampleFrameWork.Utilities;
 using ProgramInfo.Entity;
 using ProgramInfo.MVVM;
 using Image = System.Windows.Controls.Image;
-using MessageBox = LangStrResource.MessageBox2;
 using SaveFileDialog = Microsoft.Win32.SaveFileDialog;
 
 namespace ProgramInfo
@@ -347,7 +345,7 @@ namespace ProgramInfo
             {
                 Padding = new Thickness(5, 0, 0, 0),
                 BorderThickness = new Thickness((col != 0 ? 0 : 1), 0, 1, 1),
-                Background = row != 0 ? this.whiteBackground : this.Background,
+                Background = row != 0 ? this.whiteBackground : this.background,
                 BorderBrush = headerBorderBrush,
                 Child = headerLable
             };

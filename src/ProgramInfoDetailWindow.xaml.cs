@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Nova.SampleFrameWork.UI.Wpf;
 using Nova.SampleFrameWork.UI.Wpf.Class;
 using ProgramInfo.Entity;
 

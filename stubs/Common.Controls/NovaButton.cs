@@ -1,0 +1,9 @@
+// Stand-in for the maker's Common.Controls library: a plain Button under the name the views use.
+using System.Windows.Controls;
+
+namespace Common.Controls
+{
+    public class NovaButton : Button
+    {
+    }
+}
