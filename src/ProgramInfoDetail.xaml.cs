@@ -48,14 +48,14 @@ namespace ProgramInfo
         {
             try
             {
-                // A null file or a missing ini file hides the tab and returns before _programFile
-                // is set, so the remark button keeps acting on the previously shown file.
+                // _programFile is set first, so the remark button never acts on a previously
+                // shown file. A null file or a missing ini file then hides the tab.
+                _programFile = programFile;
                 if(!File.Exists(programFile?.FileIniPath))
                 {
                     tabFunctionDesc.Visibility = Visibility.Collapsed;
                     return;
                 }
-                _programFile = programFile;
                 DetailInfo detailInfo = DetailsOperation.GetDetails(programFile);
                 viewModel.ProName = detailInfo.ProgarmName;
                 viewModel.ProVersion = detailInfo.ProgarmVerStr;
@@ -375,8 +375,9 @@ namespace ProgramInfo
             {
                 // Drops the "0x" prefix and keeps the low 12 bits. For example, "0x0222" gives
                 // "222", which matches row 0 because 0 + 546 = 0x222. The comparison is in upper
-                // case, since ToString("X") is upper and Convert.ToString(..., 16) is lower.
-                string byteStr = Convert.ToString(Convert.ToInt32(func.Byte.Substring(2), 16) & 0X0FFF, 16);
+                // case, since ToString("X") is upper and Convert.ToString(..., 16) is lower. A null
+                // Byte converts to 0 and matches no row.
+                string byteStr = Convert.ToString(Convert.ToInt32(func.Byte?.Substring(2), 16) & 0X0FFF, 16);
                 if ((row + 546).ToString("X") == byteStr.ToUpper())
                 {
                     // Bit is 1-based and col is 0-based, so bit 1 lands in col 0. The first match
