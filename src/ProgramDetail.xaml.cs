@@ -32,7 +32,7 @@ namespace ProgramInfo
         private Brush whiteBackground = new SolidColorBrush(Color.FromRgb(255, 255, 255));
         private Brush headerBorderBrush = new SolidColorBrush(Color.FromRgb(229, 236, 239));
         private Brush colBackBrush = new SolidColorBrush(Color.FromRgb(222, 222, 222));
-        private Brush notSupportBrushBrush = new SolidColorBrush(Color.FromRgb(171, 171, 171));
+        private Brush notSupportBrush = new SolidColorBrush(Color.FromRgb(171, 171, 171));
         private ProgramDetailViewModel viewModel;
         private ProgramInfoRemarkEdit _editView;
         public ProgramDetail()
@@ -153,7 +153,7 @@ namespace ProgramInfo
         {
             groupGrid.Children.Clear();
 
-            List<FuncGroup> dds = new List<FuncGroup>();
+            List<FuncGroup> groups = new List<FuncGroup>();
             //是否支持分组
             if (programFile.IniInfo.FuncGroups == null)
             {
@@ -169,7 +169,7 @@ namespace ProgramInfo
                 //分组
                 foreach (var item in programFile.IniInfo.FuncGroups)
                 {
-                    dds.Add(new FuncGroup
+                    groups.Add(new FuncGroup
                     {
                         GroupId = item.GroupId,
                         NameCN = item.NameCN,
@@ -182,7 +182,7 @@ namespace ProgramInfo
                 {
                     // A function whose GroupId matches no declared group is dropped from the
                     // grouped view, though it still appears in the bit grid.
-                    var group = dds.Find(g => g.GroupId == func.GroupId);
+                    var group = groups.Find(g => g.GroupId == func.GroupId);
                     group?.Functions.Add(new Function
                     {
                         NameCN = func.NameCN,
@@ -195,7 +195,7 @@ namespace ProgramInfo
 
                 }
 
-                for (int i = 0; i < dds.Count; i++)
+                for (int i = 0; i < groups.Count; i++)
                 {
             
                     // Each group takes two grid rows: row i*2 holds the title and row i*2+1 holds
@@ -209,16 +209,16 @@ namespace ProgramInfo
                     // Chinese name.
                     if (ConstValue.CurLang == "en")
                     {
-                        groupName = dds[i].NameEn;
+                        groupName = groups[i].NameEn;
                     }
                     else
                     {
-                        groupName = dds[i].NameCN;
+                        groupName = groups[i].NameCN;
                     }
 
                     var groupLable = new TextBlock()
                     {
-                        Text = $"{groupName} ({dds[i].Functions.Count})",
+                        Text = $"{groupName} ({groups[i].Functions.Count})",
                         FontSize = 14,
                         Height = 24,
                         Margin = new Thickness(0, 12, 0, 0),
@@ -239,7 +239,7 @@ namespace ProgramInfo
 
                     string data = "";
                     // 遍历当前分组下的所有功能
-                    foreach (var func in dds[i].Functions)
+                    foreach (var func in groups[i].Functions)
                     {
                         ImageSource tipImg = (DrawingImage)FindResource("Success_Tips");
                         bool lostFunc = false;
@@ -258,7 +258,7 @@ namespace ProgramInfo
                         // An empty name is shown greyed with the disabled icon and no text.
                         if (string.IsNullOrEmpty(data))
                         {
-                            textForeground = notSupportBrushBrush;
+                            textForeground = notSupportBrush;
                             data = string.Empty;
                             tipImg = (DrawingImage)FindResource("Funtion_IsEnable");
                         }
@@ -268,7 +268,7 @@ namespace ProgramInfo
                             // for display and greyed, which matches the bit grid's rule.
                             if (data.StartsWith("_"))
                             {
-                                textForeground = notSupportBrushBrush;
+                                textForeground = notSupportBrush;
                                 data = data.Substring(1);
                                 tipImg = (DrawingImage)FindResource("Funtion_IsEnable");
                             }
@@ -417,14 +417,14 @@ namespace ProgramInfo
             //当返回结果有下划线时，设置不支持色
             if (data.StartsWith("_"))
             {
-                funcText.Foreground = notSupportBrushBrush;
+                funcText.Foreground = notSupportBrush;
                 funcText.Text = data.Substring(1);
             }
 
             //无值时，设置不支持色
             if (string.IsNullOrEmpty(data))
             {
-                funcText.Foreground = notSupportBrushBrush;
+                funcText.Foreground = notSupportBrush;
                 funcText.Text = string.Empty;
             }
 
@@ -629,8 +629,8 @@ namespace ProgramInfo
         {
             // A checked "group" shows the grouped view, and anything else shows the bit grid. Both
             // radio buttons route through this one handler.
-            bool isOriginalChecked = group.IsChecked ?? false;
-            if (isOriginalChecked)
+            bool isGroupChecked = group.IsChecked ?? false;
+            if (isGroupChecked)
             {
                 groupBorder.Visibility = Visibility.Visible;
                 gridScrollViewer.Visibility = Visibility.Collapsed;
